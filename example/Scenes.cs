@@ -247,7 +247,7 @@ public static class Scenes {
 		GameObject bystander = obstacles.spawns[4].prefab;
 		bystander.tag = "Punchable";
 		bystander.GetComponent<ObjectAutoDelete>().minDistToDeleteY = 15;
-		bystander.AddComponent<ConstantForce2D>().force = new Vector2(40, 60);
+		bystander.AddComponent<ConstantForce2D>().force = new Vector2(10, 20);
 		bystander.GetComponent<ConstantForce2D>().enabled = false;
 		ActivateComponentOnCollideWithTag knock = bystander.AddComponent<ActivateComponentOnCollideWithTag>();
 		knock.tagCheck = "Punching";
