@@ -66,38 +66,24 @@ public class GameTests {
 		Assert.True(player.GetComponent<PlayerLossState>().dead);
 	}
 
-	[Fact]
-	public void DashSurvivesADashableWhileHeld () {
+	[Theory]
+	[InlineData("Dashable", KeyCode.D, "Dashing", "DashHitbox")]
+	[InlineData("Punchable", KeyCode.LeftArrow, "Punching", "PunchHitbox")]
+	public void DashOrPunchSurvivesItsObstacleWhileHeld (string obstacle, KeyCode key, string move, string hitbox) {
 		GameObject player = Play.Game();
-		Play.Spawn("Dashable", 2);
-		Input.SetKey(KeyCode.D, true);
+		Play.Spawn(obstacle, 2);
+		Input.SetKey(key, true);
 		Host.Frames(50);
-		Assert.Equal("Dashing", player.tag);
-		Assert.True(Play.Flags.GetBool("Dashing"));
-		Assert.True(player.transform.Find("DashHitbox").gameObject.activeSelf);
-		Input.SetKey(KeyCode.D, false);
+		Assert.Equal(move, player.tag);
+		Assert.True(Play.Flags.GetBool(move));
+		Assert.True(player.transform.Find(hitbox).gameObject.activeSelf);
+		Input.SetKey(key, false);
 		Host.Frames(1);
 		Assert.False(player.GetComponent<PlayerLossState>().dead);
 		Assert.True(player.transform.position.x > 2.5f);
 		Assert.Equal("Player", player.tag);
-		Assert.False(Play.Flags.GetBool("Dashing"));
-		Assert.False(player.transform.Find("DashHitbox").gameObject.activeSelf);
-	}
-
-	[Fact]
-	public void PunchSurvivesAPunchableWhileHeld () {
-		GameObject player = Play.Game();
-		Play.Spawn("Punchable", 2);
-		Input.SetKey(KeyCode.LeftArrow, true);
-		Host.Frames(50);
-		Assert.Equal("Punching", player.tag);
-		Assert.True(Play.Flags.GetBool("Punching"));
-		Assert.True(player.transform.Find("PunchHitbox").gameObject.activeSelf);
-		Input.SetKey(KeyCode.LeftArrow, false);
-		Host.Frames(1);
-		Assert.False(player.GetComponent<PlayerLossState>().dead);
-		Assert.Equal("Player", player.tag);
-		Assert.False(player.transform.Find("PunchHitbox").gameObject.activeSelf);
+		Assert.False(Play.Flags.GetBool(move));
+		Assert.False(player.transform.Find(hitbox).gameObject.activeSelf);
 	}
 
 	[Theory]
