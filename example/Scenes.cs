@@ -171,7 +171,6 @@ public static class Scenes {
 		overlay.AddComponent<MeshRenderer>().sharedMaterial = new Material();
 		overlay.GetComponent<MeshRenderer>().enabled = false;
 		overlay.AddComponent<VerticalScrolling>().speed = 0.5f;
-		overlay.GetComponent<VerticalScrolling>().player = player.transform;
 		overlay.AddComponent<RenderMeshDuringEffect>().transformationToDisplay = "DMT";
 
 		// The normal look that TransformCheck brings back, with the flash and sound of a change.
