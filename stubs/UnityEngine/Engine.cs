@@ -55,10 +55,9 @@ namespace UnityEngine {
 		}
 
 		static void Clear () {
-			foreach (GameObject go in objects) {
-				go.destroyed = true;
+			foreach (GameObject go in objects.ToArray()) {
+				Remove(go);
 			}
-			objects.Clear();
 			doomed.Clear();
 			Physics2D.contacts.Clear();
 		}
