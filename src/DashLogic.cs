@@ -44,6 +44,7 @@ public class DashLogic : MonoBehaviour {
 				if(isDashing || animator.GetBool("Dashing")){
 					animator.SetBool("Dashing",false);
 					isDashing = false;
+					this.tag = "Player";
 					this.transform.Find("DashHitbox").gameObject.SetActive(false);
 				}
 			}

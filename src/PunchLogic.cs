@@ -44,10 +44,11 @@ public class PunchLogic : MonoBehaviour {
 				if(isPunching || animator.GetBool("Punching")){
 					animator.SetBool("Punching",false);
 					isPunching = false;
+					this.tag = "Player";
 					transform.Find("PunchHitbox").gameObject.SetActive(false);
 				}
 			}
-			if(!animator.GetBool("Punching") && !Input.GetKey(KeyCode.D)){
+			if(!animator.GetBool("Punching") && !Input.GetKey(KeyCode.A)){
 				if(timeCheck != 0){
 					timeCheck = 0;
 				}

@@ -98,16 +98,28 @@ public class GameTests {
 		Assert.True(player.GetComponent<PlayerLossState>().dead);
 	}
 
-	[Fact]
-	public void TimedDashEndsAfterItsTime () {
+	[Theory]
+	[InlineData(KeyCode.D, "Dashing", "DashHitbox")]
+	[InlineData(KeyCode.A, "Punching", "PunchHitbox")]
+	public void TimedDashOrPunchEndsAfterItsTimeAndStartsAgainOnANewPress (KeyCode key, string move, string hitbox) {
 		GameObject player = Play.Game();
 		player.GetComponent<DashLogic>().timeBased = true;
-		Input.SetKey(KeyCode.D, true);
+		player.GetComponent<PunchLogic>().timeBased = true;
+		Input.SetKey(key, true);
 		Host.Frames(20);
-		Assert.True(Play.Flags.GetBool("Dashing"));
+		Assert.True(Play.Flags.GetBool(move));
 		Host.Frames(40);
-		Assert.False(Play.Flags.GetBool("Dashing"));
-		Assert.False(player.transform.Find("DashHitbox").gameObject.activeSelf);
+		Assert.False(Play.Flags.GetBool(move));
+		Assert.False(player.transform.Find(hitbox).gameObject.activeSelf);
+		Assert.Equal("Player", player.tag);
+		Host.Frames(20);
+		Assert.False(Play.Flags.GetBool(move));
+		Input.SetKey(key, false);
+		Host.Frames(1);
+		Play.Hold(key, 1);
+		Assert.True(Play.Flags.GetBool(move));
+		Assert.Equal(move, player.tag);
+		Assert.True(player.transform.Find(hitbox).gameObject.activeSelf);
 	}
 
 	[Fact]
