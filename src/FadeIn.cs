@@ -22,7 +22,7 @@ public class FadeIn : MonoBehaviour {
 			if(GetComponent<SpriteRenderer>().color.a < 1f){
 				fadeInTimeRemaining -= Time.deltaTime;
 				
-				float alpha = 1/fadeInTimeRemaining / fadeInTime;
+				float alpha = 1 - fadeInTimeRemaining / fadeInTime;
 				// Colour is forced to black; only alpha changes.
 				GetComponent<SpriteRenderer>().color = new Vector4(0f,0f,0f,alpha);
 			}

@@ -35,6 +35,9 @@ public class TransformativeMaterials : MonoBehaviour
     private GameObject transitionSFXPrefab;
     private Transform cam;
     private GameObject player;
+    // Set by the first trigger, so the body and its ground-check child touching in the same step
+    // apply the pickup once.
+    private bool pickedUp;
     // Start is called before the first frame update
     void Start()
     {
@@ -63,8 +66,9 @@ public class TransformativeMaterials : MonoBehaviour
     private void OnTriggerStay2D(Collider2D col)
     {
         // Either the player body or its ground-check child triggers the pickup.
-        if(col.name == "player" || col.name == "Groundcheck")
+        if(!pickedUp && (col.name == "player" || col.name == "Groundcheck"))
         {
+            pickedUp = true;
             // The scenery layers read this name, so it must match one of the effect strings they
             // check.
             player.GetComponent<TransformCheck>().currentEffect = effectName;

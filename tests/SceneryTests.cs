@@ -132,9 +132,9 @@ public class SceneryTests {
 		Assert.Equal(0, fade.color.a);
 		Host.Frames(40);
 		Assert.True(flash == null);
-		Assert.InRange(fade.color.a, 0.2f, 0.9f);
+		Assert.Equal(0.19f, fade.color.a, 2);
 		Assert.Equal(0, fade.color.r);
-		Host.Frames(60);
+		Host.Frames(90);
 		Assert.True(fade.color.a >= 1);
 	}
 
