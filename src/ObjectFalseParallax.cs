@@ -5,7 +5,7 @@ public class ObjectFalseParallax : MonoBehaviour {
 	public float speed;
 	private float yLoc;
 	private float zLoc;
-	private float xDiff;
+	private float xLoc;
 	private Transform player;
 	private float increment;
 	private float playerXPos;
@@ -24,9 +24,9 @@ public class ObjectFalseParallax : MonoBehaviour {
 			// Moves by speed times the player's x change since the last step; with speed 0.5 it
 			// drifts half as far.
 			increment = player.transform.position.x - playerXPos;
-			xDiff = transform.position.x + increment * speed;
+			xLoc = transform.position.x + increment * speed;
 			// y and z stay at their starting values.
-			transform.position = new Vector3(xDiff, yLoc, zLoc);
+			transform.position = new Vector3(xLoc, yLoc, zLoc);
 			playerXPos = player.transform.position.x;
 		}
 
