@@ -29,8 +29,8 @@ public class Scrolling : MonoBehaviour {
 	//speed value returned from player game object transform
 	float increment;
 
-	//var for test speed
-	float timeinc;
+	//player distance summed for the scroll
+	float distanceTravelled;
 
 	//true is active false is not
 	public bool active = true;
@@ -63,7 +63,7 @@ public class Scrolling : MonoBehaviour {
 			pcpSpeed = speed;
 		}
 		x = 0;
-		timeinc = 0;
+		distanceTravelled = 0;
 		playerXPos = player.transform.position.x;
 	}
 	
@@ -101,9 +101,9 @@ public class Scrolling : MonoBehaviour {
 		// reactivation.
 		if(active){
 			//increment x var
-			timeinc += increment;
+			distanceTravelled += increment;
 			//material to scroll
-			x = Mathf.Repeat (timeinc * actualSpeed, 1);
+			x = Mathf.Repeat (distanceTravelled * actualSpeed, 1);
 
 			//y moving
 			yTimeCheck += Time.deltaTime;
