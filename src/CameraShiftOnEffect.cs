@@ -100,10 +100,9 @@ public class CameraShiftOnEffect : MonoBehaviour {
 			if(cam.GetComponent<Camera>().orthographicSize != zoomMax - 0.1f){
 				cam.GetComponent<Camera>().orthographicSize = zoomMax - 0.1f;
 			}
-			Quaternion rotCheck = cam.transform.rotation;
 			// rotation.z is a quaternion component, not an angle; 0.04 is roughly 4.6 degrees of
 			// tilt.
-			if(rotCheck.z < 0.04f && !turningLeft){
+			if(cam.transform.rotation.z < 0.04f && !turningLeft){
 				// Swings between about +4.6 and -4.6 degrees at 2 degrees per second, reversing at
 				// each bound.
 				cam.transform.Rotate (Vector3.forward * Time.deltaTime * 2f);

@@ -13,7 +13,6 @@ public class WriteHighScore : MonoBehaviour {
 			highScore = DefaultHighScore;
 		}
 		// D7 zero-pads, so 1234 shows as 0001234.
-		string highScoreString = highScore.ToString("D7");
-		GetComponent<UnityEngine.UI.Text>().text = highScoreString;
+		GetComponent<UnityEngine.UI.Text>().text = highScore.ToString("D7");
 	}
 }
