@@ -88,7 +88,7 @@ public class SceneryTests {
 		Material mountains = GameObject.Find("Mountains").GetComponent<MeshRenderer>().sharedMaterial;
 		Assert.Equal(x * 0.01f, mountains.GetTextureOffset("_MainTex").x, 4);
 		Assert.Equal(x * 0.02f, GameObject.Find("Hills").GetComponent<MeshRenderer>().sharedMaterial.GetTextureOffset("_MainTex").x, 4);
-		Assert.Equal(Mathf.Repeat((Time.time - 0.02f) * 0.5f, 1), GameObject.Find("Overlay").GetComponent<MeshRenderer>().sharedMaterial.GetTextureOffset("_MainTex").y, 4);
+		Assert.Equal(Mathf.Repeat((Time.time - Time.deltaTime) * 0.5f, 1), GameObject.Find("Overlay").GetComponent<MeshRenderer>().sharedMaterial.GetTextureOffset("_MainTex").y, 4);
 		Assert.Equal(10.5f, cloud.transform.position.x, 3);
 		Assert.Equal(20 + x * 0.5f, tree.transform.position.x, 2);
 		player.GetComponent<TransformCheck>().currentEffect = "Cocaine";
